@@ -85,7 +85,7 @@ namespace Sfwupd
                     process1.StartInfo = info1;
                     process1.Start();
                     System.Threading.Thread.Sleep(450);
-                    Process[] processes = Process.GetProcessesByName("FTP.EXE");
+                    Process[] processes = Process.GetProcessesByName("ftp");
                     bool flag = false;
                     int num = 0;
                     while (true)
@@ -96,6 +96,7 @@ namespace Sfwupd
                             break;
                         }
                         System.Threading.Thread.Sleep(350);
+                        processes = Process.GetProcessesByName("ftp");
                         ++num;
                         if (num > 3)
                             break;
