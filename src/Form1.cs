@@ -65,8 +65,7 @@ namespace Sfwupd
                     writer1.WriteLine(string.Format("ftp -s:\"{0}\\ftps.txt\" > \"{0}\\ftplog.txt\"", My.MyProject.Computer.FileSystem.SpecialDirectories.Temp));
                     writer1.Flush();
                     writer1.Close();
-                    StreamWriter writer2 = new StreamWriter(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftps.txt", false);
-                    StreamWriter writer = writer2;
+                    StreamWriter writer = new StreamWriter(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftps.txt", false);
                     writer.WriteLine("open " + _host);
                     writer.WriteLine(_username);
                     writer.WriteLine(_password);
@@ -105,18 +104,16 @@ namespace Sfwupd
                     {
                         File.Delete(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftp1.bat");
                     }
-                    catch (Exception ex1)
+                    catch (Exception)
                     {
-                        Exception ftpEx = ex1;
                         ProjectData.ClearProjectError();
                     }
                     try
                     {
                         File.Delete(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftps.txt");
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        Exception exception = ex;
                         ProjectData.ClearProjectError();
                     }
                     if (!flag)
@@ -127,8 +124,7 @@ namespace Sfwupd
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                Interaction.MsgBox(e.ToString(), MsgBoxStyle.OkOnly, null);
+                Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
                 ProjectData.ClearProjectError();
             }
         }
@@ -143,13 +139,12 @@ namespace Sfwupd
                     File.Delete(destination);
                 if (File.Exists(source))
                     File.Move(source, destination);
-                int num = (int)MessageBox.Show("Update Successful", "Update Succesful", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("Update Successful", "Update Succesful", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 Close();
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                Interaction.MsgBox(e.ToString(), MsgBoxStyle.OkOnly, null);
+                Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
                 ProjectData.ClearProjectError();
             }
         }
@@ -161,12 +156,11 @@ namespace Sfwupd
                 checked
                 {
                     string str = new FileInfo(My.MyProject.Application.Info.DirectoryPath + "\\sfwupd.exe").Directory.Name;
-                    getUpdates(Conversions.ToInteger(Operators.CompareString(str, "Export", false)) != 0 ? "LorbeTorRepete.exe" : "LorbeTorRepete.exe");
+                    getUpdates(str != "Export" ? "LorbeTorRepete.exe" : "LorbeTorRepete.exe");
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                Exception e1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
