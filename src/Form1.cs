@@ -60,67 +60,64 @@ namespace Sfwupd
                 _filename = progName == null ? null : progName.Replace("\r", string.Empty).Replace("\n", string.Empty);
                 StreamWriter writer1 = new StreamWriter(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftp1.bat", false);
 
-                checked
+                writer1.WriteLine(string.Format("ftp -s:\"{0}\\ftps.txt\" > \"{0}\\ftplog.txt\"", My.MyProject.Computer.FileSystem.SpecialDirectories.Temp));
+                writer1.Flush();
+                writer1.Close();
+                StreamWriter writer = new StreamWriter(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftps.txt", false);
+                writer.WriteLine("open " + _host);
+                writer.WriteLine(_username);
+                writer.WriteLine(_password);
+                writer.WriteLine(string.Format("cd {0}", _serverDir));
+                writer.WriteLine("prompt");
+                writer.WriteLine(string.Format("lcd {0}", My.MyProject.Computer.FileSystem.SpecialDirectories.Temp));
+                writer.WriteLine(string.Format("get {0}", _filename));
+                writer.WriteLine("close");
+                writer.WriteLine("quit");
+                writer.Flush();
+                writer.Close();
+                Process process1 = new Process();
+                ProcessStartInfo info1 = new ProcessStartInfo();
+                info1.FileName = My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftp1.bat";
+                info1.WindowStyle = ProcessWindowStyle.Hidden;
+                process1.StartInfo = info1;
+                process1.Start();
+                System.Threading.Thread.Sleep(450);
+                Process[] processes = Process.GetProcessesByName("ftp");
+                bool flag = false;
+                int num = 0;
+                while (true)
                 {
-                    writer1.WriteLine(string.Format("ftp -s:\"{0}\\ftps.txt\" > \"{0}\\ftplog.txt\"", My.MyProject.Computer.FileSystem.SpecialDirectories.Temp));
-                    writer1.Flush();
-                    writer1.Close();
-                    StreamWriter writer = new StreamWriter(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftps.txt", false);
-                    writer.WriteLine("open " + _host);
-                    writer.WriteLine(_username);
-                    writer.WriteLine(_password);
-                    writer.WriteLine(string.Format("cd {0}", _serverDir));
-                    writer.WriteLine("prompt");
-                    writer.WriteLine(string.Format("lcd {0}", My.MyProject.Computer.FileSystem.SpecialDirectories.Temp));
-                    writer.WriteLine(string.Format("get {0}", _filename));
-                    writer.WriteLine("close");
-                    writer.WriteLine("quit");
-                    writer.Flush();
-                    writer.Close();
-                    Process process1 = new Process();
-                    ProcessStartInfo info1 = new ProcessStartInfo();
-                    info1.FileName = My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftp1.bat";
-                    info1.WindowStyle = ProcessWindowStyle.Hidden;
-                    process1.StartInfo = info1;
-                    process1.Start();
-                    System.Threading.Thread.Sleep(450);
-                    Process[] processes = Process.GetProcessesByName("ftp");
-                    bool flag = false;
-                    int num = 0;
-                    while (true)
+                    if (processes.Count() == 0)
                     {
-                        if (processes.Count() == 0)
-                        {
-                            flag = true;
-                            break;
-                        }
-                        System.Threading.Thread.Sleep(350);
-                        processes = Process.GetProcessesByName("ftp");
-                        ++num;
-                        if (num > 3)
-                            break;
+                        flag = true;
+                        break;
                     }
-                    try
-                    {
-                        File.Delete(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftp1.bat");
-                    }
-                    catch (Exception)
-                    {
-                        ProjectData.ClearProjectError();
-                    }
-                    try
-                    {
-                        File.Delete(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftps.txt");
-                    }
-                    catch (Exception)
-                    {
-                        ProjectData.ClearProjectError();
-                    }
-                    if (!flag)
-                        return;
-                    if (File.Exists(string.Format("{0}\\{1}", My.MyProject.Computer.FileSystem.SpecialDirectories.Temp, _filename)))
-                        DownloadComplete();
+                    System.Threading.Thread.Sleep(350);
+                    processes = Process.GetProcessesByName("ftp");
+                    ++num;
+                    if (num > 3)
+                        break;
                 }
+                try
+                {
+                    File.Delete(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftp1.bat");
+                }
+                catch (Exception)
+                {
+                    ProjectData.ClearProjectError();
+                }
+                try
+                {
+                    File.Delete(My.MyProject.Computer.FileSystem.SpecialDirectories.Temp + "\\ftps.txt");
+                }
+                catch (Exception)
+                {
+                    ProjectData.ClearProjectError();
+                }
+                if (!flag)
+                    return;
+                if (File.Exists(string.Format("{0}\\{1}", My.MyProject.Computer.FileSystem.SpecialDirectories.Temp, _filename)))
+                    DownloadComplete();
             }
             catch (Exception ex)
             {
@@ -153,11 +150,8 @@ namespace Sfwupd
         {
             try
             {
-                checked
-                {
-                    string str = new FileInfo(My.MyProject.Application.Info.DirectoryPath + "\\sfwupd.exe").Directory.Name;
-                    getUpdates(str != "Export" ? "LorbeTorRepete.exe" : "LorbeTorRepete.exe");
-                }
+                string str = new FileInfo(My.MyProject.Application.Info.DirectoryPath + "\\sfwupd.exe").Directory.Name;
+                getUpdates(str != "Export" ? "LorbeTorRepete.exe" : "LorbeTorRepete.exe");
             }
             catch (Exception)
             {
