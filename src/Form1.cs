@@ -83,19 +83,19 @@ namespace Sfwupd
                 process1.Start();
                 System.Threading.Thread.Sleep(450);
                 Process[] processes = Process.GetProcessesByName("ftp");
-                bool flag = false;
-                int num = 0;
+                bool ftpEnded = false;
+                int passes = 0;
                 while (true)
                 {
                     if (processes.Count() == 0)
                     {
-                        flag = true;
+                        ftpEnded = true;
                         break;
                     }
                     System.Threading.Thread.Sleep(350);
                     processes = Process.GetProcessesByName("ftp");
-                    ++num;
-                    if (num > 3)
+                    ++passes;
+                    if (passes > 3)
                         break;
                 }
                 try
@@ -114,7 +114,7 @@ namespace Sfwupd
                 {
                     ProjectData.ClearProjectError();
                 }
-                if (!flag)
+                if (!ftpEnded)
                     return;
                 if (File.Exists(string.Format("{0}\\{1}", My.MyProject.Computer.FileSystem.SpecialDirectories.Temp, _filename)))
                     DownloadComplete();
@@ -150,8 +150,8 @@ namespace Sfwupd
         {
             try
             {
-                string str = new FileInfo(My.MyProject.Application.Info.DirectoryPath + "\\sfwupd.exe").Directory.Name;
-                getUpdates(str != "Export" ? "LorbeTorRepete.exe" : "LorbeTorRepete.exe");
+                string folderName = new FileInfo(My.MyProject.Application.Info.DirectoryPath + "\\sfwupd.exe").Directory.Name;
+                getUpdates(folderName != "Export" ? "LorbeTorRepete.exe" : "LorbeTorRepete.exe");
             }
             catch (Exception)
             {
