@@ -24,7 +24,7 @@ namespace Sfwupd
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            if ((My.MyProject.Application.CommandLineArgs.Count != 0))
+            if (My.MyProject.Application.CommandLineArgs.Count != 0)
             {
                 _filename = My.MyProject.Application.CommandLineArgs[0];
                 getUpdates(_filename);
